@@ -1,0 +1,49 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityNamespace = UnityEngine;
+[Serializable]
+public class ScreenScaler : UnityNamespace.MonoBehaviour {
+    private bool portrait_;
+    public ScreenScaler() {
+    }
+    public virtual void Start() {
+        if (UnityEngine.Screen.width < UnityEngine.Screen.height) portrait_ = true; else portrait_ = false;
+        // Depth is a fifth of the orthographic size; width multiplies it by width/height, so size
+        // 5 on 1920x1080 gives x 1 and y about 1.78.
+        float x = UnityEngine.Camera.main.orthographicSize * 0.2f;
+        float y =  x/ UnityEngine.Screen.height * UnityEngine.Screen.width;
+        ((UnityEngine.Component)(this)).transform.localScale = new UnityEngine.Vector3(y, (float)1, x);
+        // In portrait the computed width would be narrower than the depth, so it is replaced by a
+        // fixed 1.4.
+        if (portrait_) {
+            float z = 1.4f;
+            UnityEngine.Vector3 @as = ((UnityEngine.Component)(this)).transform.localScale;
+            float bd = @as.x = z;
+            UnityEngine.Vector3 be = ((UnityEngine.Component)(this)).transform.localScale = @as;
+        }
+    }
+}
+[Serializable]
+public class tex_move : UnityEngine.MonoBehaviour {
+    public UnityEngine.Material ScrollMaterial;
+    public tex_move() {
+    }
+    /// <summary>
+    /// Resets the horizontal offset so scrolling always begins from zero.
+    /// </summary>
+    public virtual void Start() {
+        int x = 0;
+        UnityEngine.Vector2 y = ScrollMaterial.mainTextureOffset;
+        float z = y.x = x;
+        UnityEngine.Vector2 @as = ScrollMaterial.mainTextureOffset = y;
+    }
+    /// <summary>
+    /// Advances the offset 0.001 per frame, so scroll speed depends on frame rate.
+    /// </summary>
+    public virtual void Update() {
+        float x = ScrollMaterial.mainTextureOffset.x + 0.001f;
+        UnityEngine.Vector2 y = ScrollMaterial.mainTextureOffset;
+        float @as = y.x = x;
+        UnityEngine.Vector2 bd = ScrollMaterial.mainTextureOffset = y;
+    }
+}
