@@ -391,6 +391,14 @@ public class GameController : MonoBehaviour
             if (isHomeRun)
             {
                 GUI.DrawTexture(new Rect(380, 242, 522, 228), homeRunLogo);
+                if (soundTrig)
+                {
+                    if (PlayerPrefs.GetInt("mute") == 0)
+                    {
+                        GetComponent<AudioSource>().PlayOneShot(homeSound);
+                    }
+                    soundTrig = false;
+                }
             }
             if (isHit)
             {

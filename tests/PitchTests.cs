@@ -89,7 +89,7 @@ public class PitchTests
     }
 
     [Fact]
-    public void HomeRunScoresOnceWithItsBannerAndTheCameraReturns()
+    public void HomeRunScoresOnceWithItsBannerAndSoundAndTheCameraReturns()
     {
         Play.Start("mode 1", "scoreReq 1000");
         Ball ball = Play.Pitch();
@@ -99,9 +99,15 @@ public class PitchTests
         Assert.Equal(new[] { 100, 1 }, new[] { Play.Controller.score, Play.Controller.homeRuns });
         Assert.True(Play.Shows("texture homeRunLogo"));
         output += Play.Run("wait 3.1");
+        Assert.Equal(1, Play.Count(output, "[sound] homeSound"));
         Assert.Equal("(35.35, 3.00, -12.20)", Play.MainCamera.transform.position.ToString());
         Assert.DoesNotContain(ball.gameObject, Engine.objects);
         Assert.Null(SmoothFollow.target);
+
+        Play.Start("mode 1", "scoreReq 1000", "mute 1");
+        Play.Pitch();
+        Play.Swing();
+        Assert.DoesNotContain("[sound] homeSound", Play.Run("hit home", "wait 3.1"));
     }
 
     [Fact]
