@@ -1,8 +1,6 @@
-using Boo.Lang;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityNamespace = UnityEngine;
 [Serializable]
 public class Ball : UnityNamespace.MonoBehaviour {

@@ -1,7 +1,5 @@
-using Boo.Lang;
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityNamespace = UnityEngine;
 [Serializable]
 public class Player : UnityNamespace.MonoBehaviour {

@@ -1,6 +1,4 @@
-using Boo.Lang;
 using System;
-using Boo.Lang.Runtime;
 using UnityNamespace = UnityEngine;
 [Serializable]
 public class SmoothFollow : UnityNamespace.MonoBehaviour {

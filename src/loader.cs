@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityNamespace = UnityEngine;
 [Serializable]
 public class ScreenScaler : UnityNamespace.MonoBehaviour {
