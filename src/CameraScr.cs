@@ -1,7 +1,7 @@
 using System;
-using UnityNamespace = UnityEngine;
+using UnityEngine;
 [Serializable]
-public class CameraScr : UnityNamespace.MonoBehaviour {
+public class CameraScr : MonoBehaviour {
 	public CameraScr() {
 	}
 	public virtual void Start() {
@@ -9,8 +9,8 @@ public class CameraScr : UnityNamespace.MonoBehaviour {
 	public virtual void Update() {
 		// Stops following once the camera is within 20 units of the home object, keeping the
 		// camera from closing in further on it.
-		if (!(UnityNamespace.Vector3.Distance(((UnityEngine.Component)(this)).gameObject.transform.position, UnityEngine.GameObject.FindWithTag("home").transform.position) >= 20)) {
-			((UnityNamespace.Behaviour)(((SmoothFollow) ((UnityNamespace.Component)(this)).gameObject.GetComponent(typeof(SmoothFollow))))).enabled = false;
+		if (!(Vector3.Distance(((Component)(this)).gameObject.transform.position, GameObject.FindWithTag("home").transform.position) >= 20)) {
+			((Behaviour)(((SmoothFollow) ((Component)(this)).gameObject.GetComponent(typeof(SmoothFollow))))).enabled = false;
 		}
 	}
 }

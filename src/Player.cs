@@ -1,11 +1,11 @@
 using System;
 using System.Collections;
-using UnityNamespace = UnityEngine;
+using UnityEngine;
 [Serializable]
-public class Player : UnityNamespace.MonoBehaviour {
-	public UnityNamespace.Vector3 mouseStart;
+public class Player : MonoBehaviour {
+	public Vector3 mouseStart;
 	
-	public UnityNamespace.Vector3 mouseEnd;
+	public Vector3 mouseEnd;
 	
 	private float swipeStart;
 	
@@ -16,16 +16,16 @@ public class Player : UnityNamespace.MonoBehaviour {
 	/// it is released.
 	/// </summary>
 	public virtual void Update() {
-		if (UnityNamespace.Time.timeScale != 0) {
-			if (UnityNamespace.Input.GetMouseButtonDown(0)) {
-				mouseStart = UnityNamespace.Input.mousePosition;
-				swipeStart = UnityNamespace.Time.time;
-				((UnityNamespace.Animator)((UnityNamespace.Component)(this)).GetComponent(typeof(UnityNamespace.Animator))).enabled = false;
+		if (Time.timeScale != 0) {
+			if (Input.GetMouseButtonDown(0)) {
+				mouseStart = Input.mousePosition;
+				swipeStart = Time.time;
+				((Animator)((Component)(this)).GetComponent(typeof(Animator))).enabled = false;
 			}
-			if (UnityNamespace.Input.GetMouseButtonUp(0)) {
-				mouseEnd = UnityNamespace.Input.mousePosition;
-				Ball.SwipeDuration = UnityNamespace.Time.time - swipeStart;
-				((UnityNamespace.Animator)((UnityNamespace.Component)(this)).GetComponent(typeof(UnityNamespace.Animator))).enabled = true;
+			if (Input.GetMouseButtonUp(0)) {
+				mouseEnd = Input.mousePosition;
+				Ball.SwipeDuration = Time.time - swipeStart;
+				((Animator)((Component)(this)).GetComponent(typeof(Animator))).enabled = true;
 			}
 		}
 	}
@@ -33,7 +33,7 @@ public class Player : UnityNamespace.MonoBehaviour {
 	/// Started on the ball when a pitch reaches the keeper; readies the batter for the next ball.
 	/// </summary>
 	public virtual IEnumerator ballAgain() {
-		yield return new UnityNamespace.WaitForSeconds((float)1);
-		((UnityNamespace.Animator)((UnityNamespace.Component)(this)).GetComponent(typeof(UnityNamespace.Animator))).enabled = false;
+		yield return new WaitForSeconds((float)1);
+		((Animator)((Component)(this)).GetComponent(typeof(Animator))).enabled = false;
 	}
 }

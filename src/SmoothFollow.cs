@@ -1,9 +1,9 @@
 using System;
-using UnityNamespace = UnityEngine;
+using UnityEngine;
 [Serializable]
-public class SmoothFollow : UnityNamespace.MonoBehaviour {
+public class SmoothFollow : MonoBehaviour {
 	[NonSerialized]
-	public static UnityNamespace.Transform target;
+	public static Transform target;
 	
 	public float distance = 10f;
 	
@@ -19,10 +19,10 @@ public class SmoothFollow : UnityNamespace.MonoBehaviour {
 	/// </summary>
 	public virtual void LateUpdate() {
 		if (target != null) {
-			UnityNamespace.Vector3 back = (((UnityNamespace.Component)(this)).transform.position - target.position).normalized;
-			UnityNamespace.Vector3 wanted = target.position + back * distance + UnityNamespace.Vector3.up * height;
-			((UnityNamespace.Component)(this)).transform.position = UnityNamespace.Vector3.Lerp(((UnityNamespace.Component)(this)).transform.position, wanted, damping * UnityNamespace.Time.deltaTime);
-			((UnityNamespace.Component)(this)).transform.LookAt(target);
+			Vector3 back = (((Component)(this)).transform.position - target.position).normalized;
+			Vector3 wanted = target.position + back * distance + Vector3.up * height;
+			((Component)(this)).transform.position = Vector3.Lerp(((Component)(this)).transform.position, wanted, damping * Time.deltaTime);
+			((Component)(this)).transform.LookAt(target);
 		}
 	}
 }

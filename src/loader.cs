@@ -1,30 +1,30 @@
 using System;
-using UnityNamespace = UnityEngine;
+using UnityEngine;
 [Serializable]
-public class ScreenScaler : UnityNamespace.MonoBehaviour {
+public class ScreenScaler : MonoBehaviour {
     private bool portrait_;
     public ScreenScaler() {
     }
     public virtual void Start() {
-        if (UnityEngine.Screen.width < UnityEngine.Screen.height) portrait_ = true; else portrait_ = false;
+        if (Screen.width < Screen.height) portrait_ = true; else portrait_ = false;
         // Depth is a fifth of the orthographic size; width multiplies it by width/height, so size
         // 5 on 1920x1080 gives x 1 and y about 1.78.
-        float x = UnityEngine.Camera.main.orthographicSize * 0.2f;
-        float y =  x/ UnityEngine.Screen.height * UnityEngine.Screen.width;
-        ((UnityEngine.Component)(this)).transform.localScale = new UnityEngine.Vector3(y, (float)1, x);
+        float x = Camera.main.orthographicSize * 0.2f;
+        float y =  x/ Screen.height * Screen.width;
+        ((Component)(this)).transform.localScale = new Vector3(y, (float)1, x);
         // In portrait the computed width would be narrower than the depth, so it is replaced by a
         // fixed 1.4.
         if (portrait_) {
             float z = 1.4f;
-            UnityEngine.Vector3 @as = ((UnityEngine.Component)(this)).transform.localScale;
+            Vector3 @as = ((Component)(this)).transform.localScale;
             float bd = @as.x = z;
-            UnityEngine.Vector3 be = ((UnityEngine.Component)(this)).transform.localScale = @as;
+            Vector3 be = ((Component)(this)).transform.localScale = @as;
         }
     }
 }
 [Serializable]
-public class tex_move : UnityEngine.MonoBehaviour {
-    public UnityEngine.Material ScrollMaterial;
+public class tex_move : MonoBehaviour {
+    public Material ScrollMaterial;
     public tex_move() {
     }
     /// <summary>
@@ -32,17 +32,17 @@ public class tex_move : UnityEngine.MonoBehaviour {
     /// </summary>
     public virtual void Start() {
         int x = 0;
-        UnityEngine.Vector2 y = ScrollMaterial.mainTextureOffset;
+        Vector2 y = ScrollMaterial.mainTextureOffset;
         float z = y.x = x;
-        UnityEngine.Vector2 @as = ScrollMaterial.mainTextureOffset = y;
+        Vector2 @as = ScrollMaterial.mainTextureOffset = y;
     }
     /// <summary>
     /// Advances the offset 0.001 per frame, so scroll speed depends on frame rate.
     /// </summary>
     public virtual void Update() {
         float x = ScrollMaterial.mainTextureOffset.x + 0.001f;
-        UnityEngine.Vector2 y = ScrollMaterial.mainTextureOffset;
+        Vector2 y = ScrollMaterial.mainTextureOffset;
         float @as = y.x = x;
-        UnityEngine.Vector2 bd = ScrollMaterial.mainTextureOffset = y;
+        Vector2 bd = ScrollMaterial.mainTextureOffset = y;
     }
 }
