@@ -59,7 +59,7 @@ public class Ball : MonoBehaviour {
 	/// then launches the ball after the pitcher's wind-up delay.
 	/// </summary>
 	public virtual IEnumerator Start() {
-		SwipeDuration = (float)0;
+		SwipeDuration = 0;
 		groundTouch = false;
 		isKeeper = false;
 		batTouch = false;
@@ -78,7 +78,7 @@ public class Ball : MonoBehaviour {
 			MainCamObj.SetActive(false);
 		}
 		GameObject.FindWithTag("offBall").GetComponent<Renderer>().enabled = false;
-		((Animator)GameObject.FindWithTag("pitcher").GetComponent(typeof(Animator))).enabled = true;
+		GameObject.FindWithTag("pitcher").GetComponent<Animator>().enabled = true;
 		if (GCObj.firstTime) {
 			camRotate = true;
 			StartCoroutine_Auto(camRotOff());
@@ -88,23 +88,23 @@ public class Ball : MonoBehaviour {
 		// ends.
 		yield return new WaitForSeconds(3.15f);
 		StartCoroutine_Auto(SetPitcherOff());
-		((Component)(this)).gameObject.GetComponent<Renderer>().enabled = true;
+		gameObject.GetComponent<Renderer>().enabled = true;
 		// Range with int bounds excludes the upper bound, so speedNo is only ever 1 or 2.
-		speedNo = UnityEngine.Random.Range((int)1, (int)3);
+		speedNo = UnityEngine.Random.Range(1, 3);
 		// The impulse is scaled from the offset to the dirBox target, so moving that target
 		// changes pitch speed too.
-		forward = GameObject.FindWithTag("dirBox").transform.position - ((Component)(this)).gameObject.transform.position;
-		((Component)(this)).gameObject.GetComponent<Rigidbody>().isKinematic = false;
+		forward = GameObject.FindWithTag("dirBox").transform.position - gameObject.transform.position;
+		gameObject.GetComponent<Rigidbody>().isKinematic = false;
 		if (speedNo == 1) {
-			((Component)(this)).gameObject.GetComponent<Rigidbody>().AddRelativeForce(new Vector3(forward.x, forward.y, forward.z) * 0.2f, ForceMode.Impulse);
-			((Component)(this)).gameObject.GetComponent<ConstantForce>().force = new Vector3((float)0, 4.86f, (float)0);
+			gameObject.GetComponent<Rigidbody>().AddRelativeForce(new Vector3(forward.x, forward.y, forward.z) * 0.2f, ForceMode.Impulse);
+			gameObject.GetComponent<ConstantForce>().force = new Vector3(0, 4.86f, 0);
 		} else {
 			if (speedNo == 2) {
-				((Component)(this)).gameObject.GetComponent<Rigidbody>().AddRelativeForce(new Vector3(forward.x, forward.y, forward.z) * 0.3f, ForceMode.Impulse);
-				((Component)(this)).gameObject.GetComponent<ConstantForce>().force = new Vector3((float)0, 4.8f, (float)0);
+				gameObject.GetComponent<Rigidbody>().AddRelativeForce(new Vector3(forward.x, forward.y, forward.z) * 0.3f, ForceMode.Impulse);
+				gameObject.GetComponent<ConstantForce>().force = new Vector3(0, 4.8f, 0);
 			}
 		}
-		((Behaviour)(((Component)(this)).gameObject.GetComponent<ConstantForce>())).enabled = true;
+		gameObject.GetComponent<ConstantForce>().enabled = true;
 		canHome = true;
 		alreadyHome = false;
 	}
@@ -113,15 +113,15 @@ public class Ball : MonoBehaviour {
 			int x = 0;
 			// Zeroes the y component of the quaternion every frame, which is not the same as
 			// zeroing the yaw angle.
-			Quaternion y = ((Component)(this)).transform.rotation;
+			Quaternion y = transform.rotation;
 			float z = y.y = x;
-			Quaternion @as = ((Component)(this)).transform.rotation = y;
+			Quaternion @as = transform.rotation = y;
 			if (playerObj==null) {
-				playerObj = (Player) GameObject.FindWithTag("Batter").GetComponent(typeof(Player));
+				playerObj = GameObject.FindWithTag("Batter").GetComponent<Player>();
 				Debug.Log("PlayerObj = null");
 			}
 			if (GCObj==null) {
-				GCObj = (GameController) GameObject.FindWithTag("GameController").GetComponent(typeof(GameController));
+				GCObj = GameObject.FindWithTag("GameController").GetComponent<GameController>();
 			}
 			if (Input.GetKeyUp(KeyCode.Escape)) {
 				Application.LoadLevel("GamePlay");
@@ -138,22 +138,22 @@ public class Ball : MonoBehaviour {
 		if (Equals(other.gameObject.tag, "bat")) {
 			Debug.Log("Touch!");
 			batTouch = true;
-			((Component)(this)).GetComponent<Rigidbody>().constraints = ((Rigidbody) ((Component)(this)).GetComponent<Rigidbody>()).constraints & ~RigidbodyConstraints.FreezePositionY;
-			((Behaviour)(((Component)(this)).gameObject.GetComponent<ConstantForce>())).enabled = false;
-			((Component)(this)).gameObject.GetComponent<Rigidbody>().velocity = Vector3.zero;
-			((Component)(this)).gameObject.transform.rotation = Quaternion.Euler(new Vector3( - GetLength(), - (GetAngle() - 90), (float)0));
+			GetComponent<Rigidbody>().constraints = GetComponent<Rigidbody>().constraints & ~RigidbodyConstraints.FreezePositionY;
+			gameObject.GetComponent<ConstantForce>().enabled = false;
+			gameObject.GetComponent<Rigidbody>().velocity = Vector3.zero;
+			gameObject.transform.rotation = Quaternion.Euler(new Vector3( - GetLength(), - (GetAngle() - 90), 0));
 			// Swipe distance per second divided by 4; a SwipeDuration of zero yields infinity
 			// here.
 			forceFac = Vector3.Distance(playerObj.mouseStart, playerObj.mouseEnd) / (4 * SwipeDuration);
 			Debug.Log(forceFac);
-			((Component)(this)).gameObject.GetComponent<Rigidbody>().AddRelativeForce( - new Vector3(forward.x, (float)0, forward.z) * 2 * forceFac, ForceMode.Impulse);
-			((Rigidbody) ((Component)(this)).gameObject.GetComponent<Rigidbody>()).AddForce(0, 50 * Vector3.Distance(playerObj.mouseStart, playerObj.mouseEnd) / SwipeDuration, 0);
+			gameObject.GetComponent<Rigidbody>().AddRelativeForce( - new Vector3(forward.x, 0, forward.z) * 2 * forceFac, ForceMode.Impulse);
+			gameObject.GetComponent<Rigidbody>().AddForce(0, 50 * Vector3.Distance(playerObj.mouseStart, playerObj.mouseEnd) / SwipeDuration, 0);
 			if (PlayerPrefs.GetInt("mute") == 0) {
-				((AudioSource) ((Component)(this)).GetComponent<AudioSource>()).PlayOneShot(hitSound);
+				GetComponent<AudioSource>().PlayOneShot(hitSound);
 				Debug.Log("Sound Play");
 			}
-			SmoothFollow.target = ((Component)(this)).gameObject.transform;
-			((Behaviour)(((SmoothFollow) GameObject.Find("Main Camera").GetComponent(typeof(SmoothFollow))))).enabled = true;
+			SmoothFollow.target = gameObject.transform;
+			GameObject.Find("Main Camera").GetComponent<SmoothFollow>().enabled = true;
 		}
 		if (Equals(other.gameObject.tag, "home")) {
 			// alreadyHome prevents a second home collision from scoring twice; any earlier ground,
@@ -163,15 +163,15 @@ public class Ball : MonoBehaviour {
 				alreadyHome = true;
 				GCObj.homeRuns += 1;
 				Debug.Log("HomeRun");
-				((Rigidbody) ((Component)(this)).GetComponent<Rigidbody>()).isKinematic = true;
-				((Renderer) ((Component)(this)).GetComponent<Renderer>()).enabled = false;
+				GetComponent<Rigidbody>().isKinematic = true;
+				GetComponent<Renderer>().enabled = false;
 				StartCoroutine_Auto(Destroy());
 				GCObj.score += 100;
 			}
 			// Reaching home after bouncing counts as a hit rather than a home run.
 			if (groundTouch) {
-				((Rigidbody) ((Component)(this)).GetComponent<Rigidbody>()).isKinematic = true;
-				((Renderer) ((Component)(this)).GetComponent<Renderer>()).enabled = false;
+				GetComponent<Rigidbody>().isKinematic = true;
+				GetComponent<Renderer>().enabled = false;
 				GCObj.isHit = true;
 				Debug.Log("Hit Hit");
 				StartCoroutine_Auto(Destroy());
@@ -181,7 +181,7 @@ public class Ball : MonoBehaviour {
 			canHome = false;
 			groundTouch = true;
 			Debug.Log("Ground");
-			groundBump = ((Component)(this)).gameObject.transform.position;
+			groundBump = gameObject.transform.position;
 			// Destroy is started on every ground contact, so several resets can be queued for one
 			// ball.
 			StartCoroutine_Auto(Destroy());
@@ -190,8 +190,8 @@ public class Ball : MonoBehaviour {
 			canHome = false;
 			Debug.Log("tocuhed foul");
 			if (!groundTouch) {
-				((Rigidbody) ((Component)(this)).GetComponent<Rigidbody>()).isKinematic = true;
-				((Renderer) ((Component)(this)).GetComponent<Renderer>()).enabled = false;
+				GetComponent<Rigidbody>().isKinematic = true;
+				GetComponent<Renderer>().enabled = false;
 				StartCoroutine_Auto(Destroy());
 			}
 		}
@@ -203,20 +203,20 @@ public class Ball : MonoBehaviour {
 			if (batTouch) {
 				GCObj.isFoul = true;
 			}
-			((Rigidbody) ((Component)(this)).GetComponent<Rigidbody>()).isKinematic = true;
-			((Renderer) ((Component)(this)).GetComponent<Renderer>()).enabled = false;
+			GetComponent<Rigidbody>().isKinematic = true;
+			GetComponent<Renderer>().enabled = false;
 			isKeeper = true;
 			StartCoroutine_Auto(playerObj.ballAgain());
 			StartCoroutine_Auto(Destroy());
 		}
 	}
 	public virtual void OnTriggerEnter(Collider other) {
-		if (Equals(((Component)(other)).gameObject.tag, "foulWall")) {
+		if (Equals(other.gameObject.tag, "foulWall")) {
 			Debug.Log("Foul; triigered");
 			GCObj.isFoul = true;
 			isFoul = true;
-			((Rigidbody) ((Component)(this)).GetComponent<Rigidbody>()).isKinematic = true;
-			((Renderer) ((Component)(this)).GetComponent<Renderer>()).enabled = false;
+			GetComponent<Rigidbody>().isKinematic = true;
+			GetComponent<Renderer>().enabled = false;
 			StartCoroutine_Auto(Destroy());
 			canHome = false;
 		}
@@ -228,7 +228,7 @@ public class Ball : MonoBehaviour {
 	public virtual IEnumerator SetPitcherOff() {
 		GameObject.FindWithTag("offBall").GetComponent<Renderer>().enabled = false;
 		yield return new WaitForSeconds(4.7f);
-		((Animator)GameObject.FindWithTag("pitcher").GetComponent(typeof(Animator))).enabled = false;
+		GameObject.FindWithTag("pitcher").GetComponent<Animator>().enabled = false;
 	}
 	/// <summary>
 	/// Swipe direction in degrees from Atan2, range -180 to 180; 57.29578 converts radians to
@@ -269,19 +269,19 @@ public class Ball : MonoBehaviour {
 		if (GCObj.score >= GCObj.reqScore) {
 			GCObj.score += Mathf.RoundToInt(GCObj.seconds / 2);
 			GCObj.isRO = true;
-			Time.timeScale = (float)0;
+			Time.timeScale = 0;
 		}
 		GCObj.autoPitch = true;
-		UnityEngine.Object.Destroy(((Component)(this)).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 	/// <summary>
 	/// Ends the intro orbit after 3 seconds and moves the pitch camera to a fixed pose.
 	/// </summary>
 	public virtual IEnumerator camRotOff() {
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		camRotate = false;
 		MainCamObj.SetActive(true);
 		PitchCam.transform.position = new Vector3(14.7f, 1.1f, -13.67f);
-		PitchCam.transform.rotation = Quaternion.Euler((float)0, 11.56842f, (float)0);
+		PitchCam.transform.rotation = Quaternion.Euler(0, 11.56842f, 0);
 	}
 }

@@ -9,8 +9,8 @@ public class CameraScr : MonoBehaviour {
 	public virtual void Update() {
 		// Stops following once the camera is within 20 units of the home object, keeping the
 		// camera from closing in further on it.
-		if (!(Vector3.Distance(((Component)(this)).gameObject.transform.position, GameObject.FindWithTag("home").transform.position) >= 20)) {
-			((Behaviour)(((SmoothFollow) ((Component)(this)).gameObject.GetComponent(typeof(SmoothFollow))))).enabled = false;
+		if (!(Vector3.Distance(gameObject.transform.position, GameObject.FindWithTag("home").transform.position) >= 20)) {
+			gameObject.GetComponent<SmoothFollow>().enabled = false;
 		}
 	}
 }

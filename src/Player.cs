@@ -20,12 +20,12 @@ public class Player : MonoBehaviour {
 			if (Input.GetMouseButtonDown(0)) {
 				mouseStart = Input.mousePosition;
 				swipeStart = Time.time;
-				((Animator)((Component)(this)).GetComponent(typeof(Animator))).enabled = false;
+				GetComponent<Animator>().enabled = false;
 			}
 			if (Input.GetMouseButtonUp(0)) {
 				mouseEnd = Input.mousePosition;
 				Ball.SwipeDuration = Time.time - swipeStart;
-				((Animator)((Component)(this)).GetComponent(typeof(Animator))).enabled = true;
+				GetComponent<Animator>().enabled = true;
 			}
 		}
 	}
@@ -33,7 +33,7 @@ public class Player : MonoBehaviour {
 	/// Started on the ball when a pitch reaches the keeper; readies the batter for the next ball.
 	/// </summary>
 	public virtual IEnumerator ballAgain() {
-		yield return new WaitForSeconds((float)1);
-		((Animator)((Component)(this)).GetComponent(typeof(Animator))).enabled = false;
+		yield return new WaitForSeconds(1);
+		GetComponent<Animator>().enabled = false;
 	}
 }

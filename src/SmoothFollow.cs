@@ -19,10 +19,10 @@ public class SmoothFollow : MonoBehaviour {
 	/// </summary>
 	public virtual void LateUpdate() {
 		if (target != null) {
-			Vector3 back = (((Component)(this)).transform.position - target.position).normalized;
+			Vector3 back = (transform.position - target.position).normalized;
 			Vector3 wanted = target.position + back * distance + Vector3.up * height;
-			((Component)(this)).transform.position = Vector3.Lerp(((Component)(this)).transform.position, wanted, damping * Time.deltaTime);
-			((Component)(this)).transform.LookAt(target);
+			transform.position = Vector3.Lerp(transform.position, wanted, damping * Time.deltaTime);
+			transform.LookAt(target);
 		}
 	}
 }

@@ -11,14 +11,14 @@ public class ScreenScaler : MonoBehaviour {
         // 5 on 1920x1080 gives x 1 and y about 1.78.
         float x = Camera.main.orthographicSize * 0.2f;
         float y =  x/ Screen.height * Screen.width;
-        ((Component)(this)).transform.localScale = new Vector3(y, (float)1, x);
+        transform.localScale = new Vector3(y, 1, x);
         // In portrait the computed width would be narrower than the depth, so it is replaced by a
         // fixed 1.4.
         if (portrait_) {
             float z = 1.4f;
-            Vector3 @as = ((Component)(this)).transform.localScale;
+            Vector3 @as = transform.localScale;
             float bd = @as.x = z;
-            Vector3 be = ((Component)(this)).transform.localScale = @as;
+            Vector3 be = transform.localScale = @as;
         }
     }
 }
