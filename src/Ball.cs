@@ -96,11 +96,11 @@ public class Ball : MonoBehaviour {
 		forward = GameObject.FindWithTag("dirBox").transform.position - gameObject.transform.position;
 		gameObject.GetComponent<Rigidbody>().isKinematic = false;
 		if (speedNo == 1) {
-			gameObject.GetComponent<Rigidbody>().AddRelativeForce(new Vector3(forward.x, forward.y, forward.z) * 0.2f, ForceMode.Impulse);
+			gameObject.GetComponent<Rigidbody>().AddRelativeForce(forward * 0.2f, ForceMode.Impulse);
 			gameObject.GetComponent<ConstantForce>().force = new Vector3(0, 4.86f, 0);
 		} else {
 			if (speedNo == 2) {
-				gameObject.GetComponent<Rigidbody>().AddRelativeForce(new Vector3(forward.x, forward.y, forward.z) * 0.3f, ForceMode.Impulse);
+				gameObject.GetComponent<Rigidbody>().AddRelativeForce(forward * 0.3f, ForceMode.Impulse);
 				gameObject.GetComponent<ConstantForce>().force = new Vector3(0, 4.8f, 0);
 			}
 		}
@@ -110,12 +110,11 @@ public class Ball : MonoBehaviour {
 	}
 	public virtual void Update() {
 		if (Time.timeScale != 0) {
-			int x = 0;
 			// Zeroes the y component of the quaternion every frame, which is not the same as
 			// zeroing the yaw angle.
-			Quaternion y = transform.rotation;
-			float z = y.y = x;
-			Quaternion @as = transform.rotation = y;
+			Quaternion rotation = transform.rotation;
+			rotation.y = 0;
+			transform.rotation = rotation;
 			if (playerObj==null) {
 				playerObj = GameObject.FindWithTag("Batter").GetComponent<Player>();
 				Debug.Log("PlayerObj = null");

@@ -15,10 +15,9 @@ public class ScreenScaler : MonoBehaviour {
         // In portrait the computed width would be narrower than the depth, so it is replaced by a
         // fixed 1.4.
         if (portrait_) {
-            float z = 1.4f;
-            Vector3 @as = transform.localScale;
-            float bd = @as.x = z;
-            Vector3 be = transform.localScale = @as;
+            Vector3 scale = transform.localScale;
+            scale.x = 1.4f;
+            transform.localScale = scale;
         }
     }
 }
@@ -31,18 +30,16 @@ public class tex_move : MonoBehaviour {
     /// Resets the horizontal offset so scrolling always begins from zero.
     /// </summary>
     public virtual void Start() {
-        int x = 0;
-        Vector2 y = ScrollMaterial.mainTextureOffset;
-        float z = y.x = x;
-        Vector2 @as = ScrollMaterial.mainTextureOffset = y;
+        Vector2 offset = ScrollMaterial.mainTextureOffset;
+        offset.x = 0;
+        ScrollMaterial.mainTextureOffset = offset;
     }
     /// <summary>
     /// Advances the offset 0.001 per frame, so scroll speed depends on frame rate.
     /// </summary>
     public virtual void Update() {
-        float x = ScrollMaterial.mainTextureOffset.x + 0.001f;
-        Vector2 y = ScrollMaterial.mainTextureOffset;
-        float @as = y.x = x;
-        Vector2 bd = ScrollMaterial.mainTextureOffset = y;
+        Vector2 offset = ScrollMaterial.mainTextureOffset;
+        offset.x += 0.001f;
+        ScrollMaterial.mainTextureOffset = offset;
     }
 }
