@@ -6,7 +6,7 @@ using UnityEngine;
 public class Ball : MonoBehaviour {
 	private Vector3 forward;
 	
-	private float angle22;
+	private float angle;
 	
 	public Vector3 startCam;
 	
@@ -230,13 +230,12 @@ public class Ball : MonoBehaviour {
 		GameObject.FindWithTag("pitcher").GetComponent<Animator>().enabled = false;
 	}
 	/// <summary>
-	/// Swipe direction in degrees from Atan2, range -180 to 180; 57.29578 converts radians to
-	/// degrees.
+	/// Swipe direction in degrees from Atan2, range -180 to 180.
 	/// </summary>
 	public virtual float GetAngle() {
 		SwipeVector = playerObj.mouseEnd - playerObj.mouseStart;
-		angle22 = Mathf.Atan2(SwipeVector.y, SwipeVector.x) * 57.29578f;
-		return angle22;
+		angle = Mathf.Atan2(SwipeVector.y, SwipeVector.x) * Mathf.Rad2Deg;
+		return angle;
 	}
 	public virtual float GetLength() {
 		SwipeLengthVector = playerObj.mouseEnd - playerObj.mouseStart;

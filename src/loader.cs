@@ -8,10 +8,10 @@ public class ScreenScaler : MonoBehaviour {
     public virtual void Start() {
         if (Screen.width < Screen.height) portrait_ = true; else portrait_ = false;
         // Depth is a fifth of the orthographic size; width multiplies it by width/height, so size
-        // 5 on 1920x1080 gives x 1 and y about 1.78.
-        float x = Camera.main.orthographicSize * 0.2f;
-        float y =  x/ Screen.height * Screen.width;
-        transform.localScale = new Vector3(y, 1, x);
+        // 5 on 1920x1080 gives depth 1 and width about 1.78.
+        float depth = Camera.main.orthographicSize * 0.2f;
+        float width = depth / Screen.height * Screen.width;
+        transform.localScale = new Vector3(width, 1, depth);
         // In portrait the computed width would be narrower than the depth, so it is replaced by a
         // fixed 1.4.
         if (portrait_) {
