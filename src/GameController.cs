@@ -194,7 +194,7 @@ public class GameController : MonoBehaviour
 
         // Everything below is laid out in a fixed 1280x800 space; this matrix stretches it to the
         // real screen, so on a 2560x1600 screen x and y are both 2.
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(x, y, 1));
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1));
 
         // The in-play HUD, the buttons and the end-of-round checks run only while no overlay is
         // up.
@@ -700,7 +700,7 @@ public class GameController : MonoBehaviour
     public virtual IEnumerator instBall()
     {
         GameObject.FindWithTag("Batter").transform.rotation = Quaternion.identity;
-        GameObject.FindWithTag("Batter").transform.position = new Vector3(25.35f, 0.13f, -12.200000f);
+        GameObject.FindWithTag("Batter").transform.position = new Vector3(25.35f, 0.13f, -12.2f);
         // If a ball is still in play, no new ball is made and no pitch is counted.
         if (GameObject.FindWithTag("ball") == null)
         {
