@@ -112,11 +112,6 @@ namespace UnityEngine
         {
             return gameObject.GetComponent<T>();
         }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
-        }
     }
 
     public class Transform : Component
